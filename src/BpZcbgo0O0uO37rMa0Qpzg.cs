@@ -9,6 +9,7 @@ using Telerik.Web.UI;
 using System.Web.UI;
 using System.Web.UI.WebControls;   
 using System.Net.Mail;
+using COMPONENTS.Data;
 using System.Runtime.CompilerServices;
 
 public class EmailComprovanteCorrentistaEmailProvider
@@ -111,21 +112,21 @@ public class EmailComprovanteCorrentistaEmailProvider
   {
     get
     {
-      return "smtp.gmail.com".ToString();
+      return System.Configuration.ConfigurationManager.AppSettings["Smtp"] ?? "smtp.gmail.com".ToString();
     }
   }
   public int Porta
   {
     get
     {
-      return Convert.ToInt32("587");
+      return Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["Porta"] ?? "587");
     }
   }
   public bool SSL
   {
     get
     {
-      return Convert.ToBoolean("true");
+      return Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["SSL"] ?? "true");
     }
   }
 
