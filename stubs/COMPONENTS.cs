@@ -74,9 +74,8 @@ namespace COMPONENTS.Data
 
     public class FieldBase
     {
-        public string Name;
         object Value;
-        public FieldBase(string Name, string Caption, object Value, bool AllowNull) { this.Name = Name; SetValue(Value); }
+        public FieldBase(string Name, string Caption, object Value, bool AllowNull) { SetValue(Value); }
         public object GetValue() { return Value; }
         public void SetValue(object Value) { this.Value = Value is DBNull ? null : Value; }
         public string GetFormattedValue() { return Convert.ToString(Value, CultureInfo.InvariantCulture); }
@@ -116,8 +115,7 @@ namespace COMPONENTS.Data
         public delegate void CreatingParametersEventHandler(GeneralDataProvider Provider);
         public event CreatingParametersEventHandler CreatingParameters;
         public GeneralProvider PageProvider;
-        public IGeneralDataProvider BasePage;
-        public string TableName, DataBaseName, IndexName, Name, FiltroAtual, FilterFields, StartFilter;
+        public string TableName, DataBaseName, IndexName, FiltroAtual, FilterFields, StartFilter;
         public GeneralDataProviderItem Item;
         public Dictionary<string, DataProviderParameter> Parameters = new Dictionary<string, DataProviderParameter>();
         DataAccessObject _Dao;
@@ -125,7 +123,7 @@ namespace COMPONENTS.Data
 
         public GeneralDataProvider(IGeneralDataProvider BasePage, string TableName, string DataBaseName, string IndexName, string Name, string Filter, bool ReadOnly)
         {
-            this.BasePage = BasePage; this.TableName = TableName; this.DataBaseName = DataBaseName; this.IndexName = IndexName; this.Name = Name;
+            this.TableName = TableName; this.DataBaseName = DataBaseName; this.IndexName = IndexName;
             if (!string.IsNullOrEmpty(IndexName))
                 foreach (string Key in GetUniqueKeyFields())
                     Parameters.Add(Key, new DataProviderParameter { Parameter = CreateItemFields()[Key] });

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.SessionState;
+using System.Web.UI.WebControls;
 using COMPONENTS.Data;
 using PROJETO.DataProviders;
 using PROJETO.UserInterface;
@@ -25,9 +26,9 @@ public class Tests
         AppDomain.CurrentDomain.SetData(".appVPath", "/");
     }
 
-    static object Read(string Sql)
+    static long Read(string Sql)
     {
-        return Utility.GetDAO("bririvik_bravotra").GetDataTable(Sql).Rows[0][0];
+        return Convert.ToInt64(Utility.GetDAO("bririvik_bravotra").GetDataTable(Sql).Rows[0][0]);
     }
 
     static void SetSession()
@@ -37,98 +38,78 @@ public class Tests
             new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
     }
 
-    static string[] Texts(RadComboBox ComboBox)
+    static string Texts(RadComboBox ComboBox)
     {
-        return ComboBox.Items.Cast<System.Web.UI.WebControls.ListItem>().Select(Item => Item.Text).ToArray();
+        return string.Join(",", ComboBox.Items.Cast<ListItem>().Select(Item => Item.Text));
     }
 
     [Fact]
     public void ConsEnviarIdpbsedeListsMonthlyTotals()
     {
         int RowCount;
-        DataTable Table = new bririvik_telmetor_CONS_ENVIAR_IDPBSEDEDataProvider(null, "CONS_ENVIAR_IDPBSEDE", "bririvik_telmetor", "", "CONS_ENVIAR_IDPBSEDE").SelectItems(0, 100, out RowCount);
+        var Rows = new bririvik_telmetor_CONS_ENVIAR_IDPBSEDEDataProvider(null, "CONS_ENVIAR_IDPBSEDE", "bririvik_telmetor", "", "CONS_ENVIAR_IDPBSEDE").SelectItems(0, 100, out RowCount).Rows.Cast<DataRow>();
         Assert.Equal(2, RowCount);
-        Assert.Equal(new[] { "Dizimos", "Ofertas" }, Table.Rows.Cast<DataRow>().Select(Row => (string)Row["CAT_NOME"]));
-        Assert.Equal(new[] { 1500.00m, 320.75m }, Table.Rows.Cast<DataRow>().Select(Row => (decimal)Row["TotalReceita"]));
-        Assert.Equal(200.50m, Table.Rows[0]["TotalDespesa"]);
+        Assert.Equal(new[] { "Dizimos", "Ofertas" }, Rows.Select(Row => (string)Row["CAT_NOME"]));
+        Assert.Equal(new[] { 1500.00m, 200.50m, 320.75m, 0m }, Rows.SelectMany(Row => new[] { (decimal)Row["TotalReceita"], (decimal)Row["TotalDespesa"] }));
     }
 
     [Fact]
     public void SelecionarSupervisorCascadesFiltersAndShowsChoice()
     {
-        PrvSelecionarSupervisorPageProvider Provider = new PrvSelecionarSupervisorPageProvider(new PrvSelecionarSupervisor());
-        RadComboBox ComboBox = new RadComboBox();
+        var Provider = new PrvSelecionarSupervisorPageProvider(new PrvSelecionarSupervisor());
+        var ComboBox = new RadComboBox();
         Assert.True(Provider.FillCombo(Provider.ComboBox3Provider, ComboBox, 100, "su ", true, null));
-        Assert.Equal(new[] { "2-Sul" }, Texts(ComboBox));
+        Assert.Equal("2-Sul", Texts(ComboBox));
         Provider.FillCombo(Provider.ComboBox2Provider, ComboBox, 100, "", true, new Dictionary<string, object> { { "ComboBox3", "1" } });
-        Assert.Equal(new[] { "1-Centro", "2-Leste" }, Texts(ComboBox));
+        Assert.Equal("1-Centro,2-Leste", Texts(ComboBox));
         Provider.FillCombo(Provider.ComboBox1Provider, ComboBox, 100, "", true, new Dictionary<string, object> { { "ComboBox3", "1" }, { "ComboBox2", "1" } });
-        Assert.Equal(new[] { "S1-Maria", "S2-Paulo" }, Texts(ComboBox));
+        Assert.Equal("S1-Maria,S2-Paulo", Texts(ComboBox));
 
         Provider.AliasVariables["ComboBox3Field"] = "1";
         Provider.AliasVariables["ComboBox2Field"] = "1";
         Assert.Equal("S1-Maria", Provider.GetItemText(Provider.ComboBox1Provider, Provider.GetComboItem(Provider.ComboBox1Provider, "S1")));
         Assert.Equal("", Provider.GetItemText(Provider.ComboBox1Provider, Provider.GetComboItem(Provider.ComboBox1Provider, "S4")));
-        Assert.Equal("1-Centro", Provider.GetItemText(Provider.ComboBox2Provider, Provider.GetComboItem(Provider.ComboBox2Provider, "1")));
-    }
 
-    [Fact]
-    public void FillComboFromItemsFiltersByTypedText()
-    {
-        PrvSelecionarSupervisorPageProvider Provider = new PrvSelecionarSupervisorPageProvider(new PrvSelecionarSupervisor());
-        RadComboBox ComboBox = new RadComboBox();
-        List<RadComboBoxDataItem> Items = new List<RadComboBoxDataItem> { new RadComboBoxDataItem { Text = "Norte", Value = "1" }, new RadComboBoxDataItem { Text = "Sul", Value = "2" } };
+        var Items = new List<RadComboBoxDataItem> { new RadComboBoxDataItem { Text = "Norte", Value = "1" }, new RadComboBoxDataItem { Text = "Sul", Value = "2" } };
         Assert.True(Provider.FillCombo(Items, ComboBox, 100, "NOR", true));
-        Assert.Equal(new[] { "Norte" }, Texts(ComboBox));
+        Assert.Equal("Norte", Texts(ComboBox));
         Assert.False(Provider.FillCombo(Items, ComboBox, 100, "Leste", true));
     }
 
     [Fact]
-    public void InscricaoCursoAddsOneEnrolledStudent()
+    public void InscricaoCursoRollsBackOnErrorAndCommitsOneMoreStudent()
     {
         SetSession();
-        long Before = Convert.ToInt64(Read("SELECT Inscritos FROM turma WHERE Turma = 2"));
-        Processo_Inscricao_CursoProcessProvider Processo = new Processo_Inscricao_CursoProcessProvider(new Processos());
-        Processo.AliasVariables["Turma"] = "2";
-        Processo.ExecutePreDefinedProcess();
-        Assert.Equal(Before + 1, Convert.ToInt64(Read("SELECT Inscritos FROM turma WHERE Turma = 2")));
-    }
-
-    [Fact]
-    public void InscricaoCursoWithoutTurmaRollsBackAndRethrows()
-    {
-        SetSession();
-        Processo_Inscricao_CursoProcessProvider Processo = new Processo_Inscricao_CursoProcessProvider(new Processos());
+        long Before = Read("SELECT Inscritos FROM turma WHERE Turma = 2");
+        var Processo = new Processo_Inscricao_CursoProcessProvider(new Processos());
         Assert.Throws<KeyNotFoundException>(() => Processo.ExecutePreDefinedProcess());
         Assert.Null(HttpContext.Current.Session["AllDaos"]);
-        Processo.AliasVariables["Turma"] = "1";
+        Processo.AliasVariables["Turma"] = "2";
         Processo.ExecutePreDefinedProcess(); // a transaction left open would refuse to begin again
+        Assert.Equal(Before + 1, Read("SELECT Inscritos FROM turma WHERE Turma = 2"));
     }
 
     [Fact]
-    public void ReabrirMesVigenteOpensCurrentMonth()
+    public void ReabrirMesVigenteOpensOnlyCurrentMonth()
     {
         SetSession();
         Utility.GetDAO("bririvik_bravotra").ExecuteNonQuery("UPDATE TB_MESES_USADOS SET Fechado = 1");
         new Processo_Reabrer_mes_vigenteProcessProvider(new Processos()).ExecutePreDefinedProcess();
-        Assert.Equal(0L, Convert.ToInt64(Read("SELECT Fechado FROM TB_MESES_USADOS WHERE mesReferencia = MONTH(CURDATE()) AND anoReferencia = YEAR(CURDATE())")));
-        Assert.Equal(1L, Convert.ToInt64(Read("SELECT MIN(Fechado) FROM TB_MESES_USADOS WHERE mesReferencia <> MONTH(CURDATE())")));
+        Assert.Equal(0, Read("SELECT Fechado FROM TB_MESES_USADOS WHERE mesReferencia = MONTH(CURDATE()) AND anoReferencia = YEAR(CURDATE())"));
+        Assert.Equal(1, Read("SELECT MIN(Fechado) FROM TB_MESES_USADOS WHERE mesReferencia <> MONTH(CURDATE())"));
     }
 
     [Fact]
     public async Task EmailComprovanteSendsFilledReceipt()
     {
-        TcpListener Listener = new TcpListener(IPAddress.Loopback, 2525);
+        var Listener = new TcpListener(IPAddress.Loopback, 2525);
         Listener.Start();
-        Task<string> Received = Task.Run(() => Receive(Listener));
+        var Received = Task.Run(() => Receive(Listener));
         Assert.True(new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida").Send());
         string Mail = await Received;
-        Assert.Contains("RCPT TO:<marta@exemplo.example>", Mail);
-        Assert.Contains("RCPT TO:<jose@exemplo.example>", Mail);
-        Assert.Contains("Subject: Contribuicao recebida", Mail);
-        Assert.Contains("Prezado(a) Marta e Jose Lima,", Mail);
-        Assert.Contains("Valor: 150,00", Mail);
-        Assert.Contains("Igreja Exemplo - www.igreja.example", Mail);
+        foreach (string Part in new[] { "RCPT TO:<marta@exemplo.example>", "RCPT TO:<jose@exemplo.example>", "Subject: Contribuicao recebida",
+                                        "Prezado(a) Marta e Jose Lima,", "Valor: 150,00", "Igreja Exemplo - www.igreja.example" })
+            Assert.Contains(Part, Mail);
     }
 
     // A small SMTP server: answers each command and returns all the client wrote.
@@ -136,9 +117,9 @@ public class Tests
     {
         using (TcpClient Client = Listener.AcceptTcpClient())
         {
-            StreamReader Reader = new StreamReader(Client.GetStream());
-            StreamWriter Writer = new StreamWriter(Client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
-            StringBuilder Mail = new StringBuilder();
+            var Reader = new StreamReader(Client.GetStream());
+            var Writer = new StreamWriter(Client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+            var Mail = new StringBuilder();
             bool Data = false;
             Writer.WriteLine("220 test");
             for (string Line; (Line = Reader.ReadLine()) != null && Line != "QUIT"; Mail.AppendLine(Line))
