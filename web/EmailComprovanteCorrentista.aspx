@@ -1,5 +1,5 @@
 <%@ Page Language="C#" Inherits="PROJETO.UserInterface.EmailComprovanteCorrentista" %>
-<html><head><title>Comprovante ao correntista</title></head><body><form runat="server">
+<html><head><meta charset="utf-8" /><title>Comprovante ao correntista</title></head><body><form runat="server">
 <p>Tipo da contribuição <asp:TextBox ID="Tipo" runat="server" /></p>
 <p>Data da contribuição <asp:TextBox ID="Data" runat="server" /></p>
 <p>ID do correntista <asp:TextBox ID="Correntista" runat="server" /></p>

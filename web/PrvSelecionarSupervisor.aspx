@@ -1,6 +1,6 @@
 <%@ Page Language="C#" Inherits="PROJETO.UserInterface.PrvSelecionarSupervisor" %>
 <%@ Register Assembly="PROJETO" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
-<html><head><title>Selecionar supervisor</title></head><body><form runat="server">
+<html><head><meta charset="utf-8" /><title>Selecionar supervisor</title></head><body><form runat="server">
 <p>Distrito <telerik:RadComboBox ID="ComboBox3" runat="server" AutoPostBack="true" /></p>
 <p>Coordenação <telerik:RadComboBox ID="ComboBox2" runat="server" AutoPostBack="true" /></p>
 <p>Supervisão <telerik:RadComboBox ID="ComboBox1" runat="server" AutoPostBack="true" /></p>
