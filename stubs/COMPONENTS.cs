@@ -125,8 +125,11 @@ namespace COMPONENTS.Data
         {
             this.TableName = TableName; this.DataBaseName = DataBaseName; this.IndexName = IndexName;
             if (!string.IsNullOrEmpty(IndexName))
+            {
+                Dictionary<string, FieldBase> Fields = CreateItemFields();
                 foreach (string Key in GetUniqueKeyFields())
-                    Parameters.Add(Key, new DataProviderParameter { Parameter = CreateItemFields()[Key] });
+                    Parameters.Add(Key, new DataProviderParameter { Parameter = Fields[Key] });
+            }
         }
 
         public abstract Dictionary<string, FieldBase> CreateItemFields();
