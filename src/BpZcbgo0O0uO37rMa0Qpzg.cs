@@ -178,7 +178,7 @@ public class EmailComprovanteCorrentistaEmailProvider
 
         return true;
       }
-      catch (IOException)
+      catch (Exception)
       {
         return false;
       }

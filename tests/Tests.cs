@@ -105,6 +105,9 @@ public class Tests
         var Listener = new TcpListener(IPAddress.Loopback, 2525);
         Listener.Start();
         var Received = Task.Run(() => Receive(Listener));
+        var Malformed = new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida");
+        Malformed.Destinatarios.Add("Marta;marta");
+        Assert.False(Malformed.Send());
         Assert.True(new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida").Send());
         string Mail = await Received;
         foreach (string Part in new[] { "RCPT TO:<marta@exemplo.example>", "RCPT TO:<jose@exemplo.example>", "Subject: Contribuicao recebida",
