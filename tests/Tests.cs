@@ -105,10 +105,10 @@ public class Tests
         var Listener = new TcpListener(IPAddress.Loopback, 2525);
         Listener.Start();
         var Received = Task.Run(() => Receive(Listener));
-        var Malformed = new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida");
-        Malformed.Destinatarios.Add("Marta;marta");
-        Assert.False(Malformed.Send());
-        Assert.True(new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida").Send());
+        var Email = new EmailComprovanteCorrentistaEmailProvider("Dizimo", "05/12/2026", 2, "150,00", "PIX", "Contribuicao recebida");
+        Assert.True(Email.Send());
+        Email.Destinatarios.Add("Marta;marta");
+        Assert.False(Email.Send());
         string Mail = await Received;
         foreach (string Part in new[] { "RCPT TO:<marta@exemplo.example>", "RCPT TO:<jose@exemplo.example>", "Subject: Contribuicao recebida",
                                         "Prezado(a) Marta e Jose Lima,", "Valor: 150,00", "Igreja Exemplo - www.igreja.example" })
