@@ -148,21 +148,13 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
    }
    public void CreateProcess(string ProcessName, bool AllProcess, int Pos)
    {
-      string DaoKey = "";
-      object DateValue = "";
-      object NumericValue = "";
       Process = new Dictionary<string, Process>();
       Process.Clear();
-      GeneralDataProviderItem Item;
    }
    public override void CreateReverseProcess(int Pos, string SituationProcess)
    {
-      string DaoKey = "";
-      object DateValue = "";
-      object NumericValue = "";
       ReverseProcess = new Dictionary<string, Process>();
       ReverseProcess.Clear();
-      Dictionary<string, Boolean> CreateProcess = new Dictionary<string, Boolean>();
    }
    public override void CreateEntries(EntryCommand EntryCommand)
    {
@@ -178,14 +170,11 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
    public override void CreateEntriesItems(Entry Entry, int vgNparc)
    {
       Entry.EntryItems.Clear();
-      object Cost = "";
-      string Title = Entry.Title;
    }
    public override GeneralDataProviderItem GetComboItem(GeneralDataProvider Provider, string Value)
    {
     try
     {
-      DataAccessObject Dao = Provider.Dao;
       if ((Provider == ComboBox3Provider) && (!string.IsNullOrEmpty(Value)))
       {
         Provider.FindRecord(new Dictionary<string, object> { { "Distrito", Value } });
@@ -234,7 +223,6 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
     try
     {
         int RowCount;
-        DataAccessObject Dao = Provider.Dao;
         if (Provider == ComboBox3Provider)
         {
            Provider.ResetParameters();
@@ -244,7 +232,7 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
               Provider.FilterFields = "Distrito,Distrito_Nome";
            }
            DataTable DataTable = Provider.SelectItems(0, 100, out RowCount);
-           bool result = Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Distrito", "-Distrito#-Distrito_Nome");
+           Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Distrito", "-Distrito#-Distrito_Nome");
            return (RowCount > 0) ;
         }
         else if (Provider == ComboBox2Provider)
@@ -264,7 +252,7 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
            {
            }
            DataTable DataTable = Provider.SelectItems(0, 100, out RowCount);
-           bool result = Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Coordenacao", " Coordenacao#-Coordenacao_Nome");
+           Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Coordenacao", " Coordenacao#-Coordenacao_Nome");
            return (RowCount > 0) ;
         }
         else if (Provider == ComboBox1Provider)
@@ -284,7 +272,7 @@ public override GeneralDataProviderItem GetDataProviderItem(GeneralDataProvider 
            {
            }
            DataTable DataTable = Provider.SelectItems(0, 100, out RowCount);
-           bool result = Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Supervisao", " Supervisao#-Supervisao_Nome");
+           Utility.FillComboBoxItems(ComboBox, 100, DataTable, "Supervisao", " Supervisao#-Supervisao_Nome");
            return (RowCount > 0) ;
         }
     }
