@@ -70,7 +70,7 @@ public class EmailComprovanteCorrentistaEmailProvider
   }
   public string RemetenteEmail
   {
-    get{return "suporte@empresa.example".ToString();}
+    get{return "suporte@empresa.example";}
   }
   public string RemetenteNome
   {
@@ -81,11 +81,11 @@ public class EmailComprovanteCorrentistaEmailProvider
   }
   public string Usuario
   {
-    get{return "suporte@empresa.example".ToString();}
+    get{return "suporte@empresa.example";}
   }
   public string Senha
   {
-    get{return "SMTP_PASSWORD_PLACEHOLDER".ToString();}
+    get{return "SMTP_PASSWORD_PLACEHOLDER";}
   }
   public string Assunto
   {
@@ -112,7 +112,7 @@ public class EmailComprovanteCorrentistaEmailProvider
   {
     get
     {
-      return System.Configuration.ConfigurationManager.AppSettings["Smtp"] ?? "smtp.gmail.com".ToString();
+      return System.Configuration.ConfigurationManager.AppSettings["Smtp"] ?? "smtp.gmail.com";
     }
   }
   public int Porta
